@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PuntosBasura : MonoBehaviour
+{
+    [SerializeField]
+    public Text Valor;
+    [SerializeField]
+    public Text Puntaje;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        // Shows the static counter, so it can display a value left over from an earlier round.
+        Puntaje.text = Comunicador.basura.ToString();
+    }
+}
