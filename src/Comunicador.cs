@@ -3,7 +3,7 @@ using UnityEngine;
 public static class Comunicador
 {
     /// <summary>
-    /// These values are never reset here, so they carry over into later rounds.
+    /// CrearPersonaje sets these to 0 as a round starts; the end screens show the final counts.
     /// </summary>
     public static int frutas;
     public static int basura;

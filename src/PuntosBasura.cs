@@ -15,7 +15,7 @@ public class PuntosBasura : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Shows the static counter, so it can display a value left over from an earlier round.
+        // Shows the static counter, which CrearPersonaje sets to 0 as a round starts.
         Puntaje.text = Comunicador.basura.ToString();
     }
 }

@@ -75,6 +75,10 @@ public class JuegoTests
     }
 
     [Fact]
+    public void UnaRondaNuevaEmpiezaEnCero() => Assert.Contains("| frutas 0 basura 0 |",
+        Ronda("choque Fruta Player", 10, "choque Basura Player", "boton Jugar", "mover 0 1")[^1]);
+
+    [Fact]
     public void ElSueloYElJugadorQuitanLoQueCaeYSoloElJugadorSuena()
     {
         var salida = Jugar("boton Jugar", "mover 0 100", "choque Fruta Basura", "choque Fruta Suelo",
