@@ -20,19 +20,15 @@ public class spawner : MonoBehaviour
     }
     public void SpawnEnemies()
     {
-        Vector3 pos = new Vector3(0, 0, 0);
-        Vector3 sagR = XRangeLeft.position;
         // Enemies always start at y = 10, whereas fruit uses the Y range markers.
-        pos = new Vector3(Random.Range(sagR.x, XRangeRight.position.x), 10, 0);
+        Vector3 pos = new Vector3(Random.Range(XRangeLeft.position.x, XRangeRight.position.x), 10, 0);
         // Random.Range with int arguments excludes the maximum, so only indices 0 and 1 are ever
         // picked.
-        GameObject enemy = Instantiate(enemies[Random.Range(0, 2)], pos, gameObject.transform.rotation);
+        Instantiate(enemies[Random.Range(0, 2)], pos, gameObject.transform.rotation);
     }
     public void SpawnFruits()
     {
-        Vector3 pos = new Vector3(0, 0, 0);
-        Vector3 sagR = XRangeLeft.position;
-        pos = new Vector3(Random.Range(sagR.x, XRangeRight.position.x), Random.Range(YRangeLeft.position.y, YRangeRight.position.y), 0);
-        GameObject friend = Instantiate(friends[Random.Range(0, 2)], pos, gameObject.transform.rotation);
+        Vector3 pos = new Vector3(Random.Range(XRangeLeft.position.x, XRangeRight.position.x), Random.Range(YRangeLeft.position.y, YRangeRight.position.y), 0);
+        Instantiate(friends[Random.Range(0, 2)], pos, gameObject.transform.rotation);
     }
 }
